@@ -602,7 +602,7 @@ namespace PlaData {
                     rectangle.Inflate(-2, -2);
                     TextRenderer.DrawText(e.Graphics,
                         (e.RowIndex + 1).ToString(),
-                        e.InheritedRowStyle.Font,
+                        e.InheritedRowStyle.Font ?? dgv.Font,
                         rectangle,
                         e.InheritedRowStyle.ForeColor,
                         TextFormatFlags.Right | TextFormatFlags.VerticalCenter);

@@ -301,7 +301,7 @@ namespace PlaData
 
                         switch (iType)
                         {
-                            case COL_TYPE_MOJI:
+                            case KATA_TEXT:
                                 sTemp = "";
                                 sStart = "";
                                 sEnd = "";
@@ -364,7 +364,7 @@ namespace PlaData
                                     wCount = 1;
                                 }
                                 break;
-                            case COL_TYPE_INTEGER:
+                            case KATA_SUCHI:
                                 try
                                 {
                                     start = double.Parse(dtData.Rows[i][COL_DATA_START].ToString());
@@ -397,7 +397,7 @@ namespace PlaData
                                     wCount = 1;
                                 }
                                 break;
-                            case COL_TYPE_DATETIME:
+                            case KATA_DATE:
 
                                 try
                                 {

@@ -532,7 +532,7 @@ namespace PlaData
                 for (int i = 0; i < dgv.SelectedCells.Count; i++)
                 {
                     ii = dgv.SelectedCells[i].RowIndex;
-                    this.plaCom.displayPatternKeyColor(dgv, this.dtData, ii);
+                    plaCom.displayPatternKeyColor(dgv, this.dtData, ii);
                 }
                 S_setLineCountDisplay();
             }
@@ -584,7 +584,7 @@ namespace PlaData
             {
                 // The allowed keys depend on the row's data type. When the type cell is null,
                 // ToString throws and the catch reports it.
-                kata = this.plaCom.getKataValue(dgv[COL_DATA_TYPE, dgv.CurrentCell.RowIndex].Value.ToString());
+                kata = plaCom.getKataValue(dgv[COL_DATA_TYPE, dgv.CurrentCell.RowIndex].Value.ToString());
 
                 switch (dgv.Columns[dgv.CurrentCell.ColumnIndex].Name)
                 {
@@ -592,7 +592,7 @@ namespace PlaData
                     case COL_DATA_KETA:
                         // Digit length may be typed only for katakana and numeric types. For any
                         // other type every key is swallowed.
-                        if (kata == (int)COL_DMA.KATA_KATAKANA || kata == (int)COL_DMA.KATA_SUUTI)
+                        if (kata == KATA_TEXT || kata == KATA_SUCHI)
                         {
                             // Char 8 is Backspace, so it stays allowed alongside the digits.
                             if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == (char)8)
@@ -614,7 +614,7 @@ namespace PlaData
                     //小数の場合
                     case COL_DATA_SYOU:
                         // Decimal places may be typed only for the numeric type.
-                        if (kata == (int)COL_DMA.KATA_SUUTI)
+                        if (kata == KATA_SUCHI)
                         {
                             if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == (char)8)
                             {
@@ -686,7 +686,7 @@ namespace PlaData
                     // row.
                     if (dgv.Rows.Count == (dgv.CurrentCell.RowIndex + 1))
                     {
-                        if (this.plaCom.defineCheck(this.grdTableLayout, this.dtData, optDefault.Checked, optDefSet.Checked, optSetP.Checked, optPattern.Checked,this.chkBoxRetu.Checked, this.chkBoxMax.Checked, ref this.realErrorMessage))
+                        if (plaCom.defineCheck(this.grdTableLayout, this.dtData, optDefault.Checked, optDefSet.Checked, optSetP.Checked, optPattern.Checked,this.chkBoxRetu.Checked, this.chkBoxMax.Checked, ref this.realErrorMessage))
                         {
                             this.btnErrorCk.Visible = false;
                             this.btnErrorCk2.Visible = false;
@@ -771,7 +771,7 @@ namespace PlaData
                         //パターンキーの場合
                         case COL_DATA_PAT_KEY:
                             S_setLineCountDisplay();
-                            this.plaCom.displayPatternKeyColor(dgv, this.dtData, e.RowIndex);
+                            plaCom.displayPatternKeyColor(dgv, this.dtData, e.RowIndex);
                             this.M_prevRealDisplay();
                             break;
 
@@ -915,7 +915,7 @@ namespace PlaData
                     Fpattern frm = new Fpattern();
                     frm.Collection = dgv[COL_DATA_PATTERN, e.RowIndex].Value.ToString();
                     // For katakana and numeric types the picker is opened with imeMode set.
-                    if (dgv[COL_DATA_TYPE, e.RowIndex].Value.ToString() == ((int)COL_DMA.KATA_KATAKANA).ToString() || dgv[COL_DATA_TYPE, e.RowIndex].Value.ToString() == ((int)COL_DMA.KATA_SUUTI).ToString())
+                    if (dgv[COL_DATA_TYPE, e.RowIndex].Value.ToString() == KATA_TEXT.ToString() || dgv[COL_DATA_TYPE, e.RowIndex].Value.ToString() == KATA_SUCHI.ToString())
                     {
                         frm.imeMode = true;
                     }
