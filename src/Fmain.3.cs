@@ -604,7 +604,7 @@ namespace PlaData {
                         (e.RowIndex + 1).ToString(),
                         e.InheritedRowStyle.Font ?? dgv.Font,
                         rectangle,
-                        e.InheritedRowStyle.ForeColor,
+                        e.InheritedRowStyle.ForeColor.IsEmpty ? dgv.ForeColor : e.InheritedRowStyle.ForeColor,
                         TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
                 }
             } catch(Exception ex) {

@@ -254,7 +254,7 @@ namespace PlaData
             {
                 wCount = 0;
 
-                int iType = plaCom.getKataValue(grdTableLayout[COL_DATA_TYPE, i].Value.ToString());
+                int iType = plaCom.getKataValue(dtData.Rows[i][COL_DATA_TYPE].ToString());
                 // A row with an item list is counted by its items, and its range is not used, even
                 // when the row also has one.
                 if ((dtData.Rows[i][COL_DATA_PATTERN].ToString() != ""))

@@ -461,7 +461,8 @@ namespace PlaData
                     dv.Sort = "index DESC";
                     dt = dv.ToTable().Copy();
 
-                    //行削除
+                    //行削除（削除中の行でセル検証が走らないよう、先に現在セルを外す）
+                    dgv.CurrentCell = null;
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         delRow = int.Parse(dt.Rows[i]["index"].ToString());
@@ -722,7 +723,7 @@ namespace PlaData
         #region グリッドが選択された
         private void grdTableLayout_Enter(object sender, EventArgs e)
         {
-            if (this.dtData == null || this.dtData.Rows.Count == 0)
+            if (this.dtData == null || this.dtData.Rows.Count == 0 || grdTableLayout.CurrentCell == null)
             {
                 return;
             }
@@ -730,7 +731,7 @@ namespace PlaData
             try
             {
                 //選択セルの型変更用に含む
-                this.oldKata = grdTableLayout[COL_DATA_TYPE, grdTableLayout.CurrentCell.RowIndex].Value.ToString();
+                this.oldKata = Convert.ToString(grdTableLayout[COL_DATA_TYPE, grdTableLayout.CurrentCell.RowIndex].Value);
             }
             catch (Exception ex)
             {
@@ -956,7 +957,7 @@ namespace PlaData
                 if (e.RowIndex < dgv.RowCount && e.RowIndex < this.dtData.Rows.Count)
                 {
                     //選択セル比較用に含む
-                    this.oldVle = dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                    this.oldVle = Convert.ToString(dgv[e.ColumnIndex, e.RowIndex].Value);
 
                     //パターンキーが存在するかどうか比較用に含む
                     this.oldPatBool = plaCom.existPatternDefine(e.RowIndex, this.dtData);

@@ -169,7 +169,7 @@ namespace PlaData
         {
             // This is the type group: 1 is text, 2 is number and 3 is date. Any other group still
             // stores COLNO, step and unit but no start/first/last values.
-            int bunruiKata = plaCom.getKataValue(grdTableLayout[COL_DATA_TYPE, i].Value.ToString());
+            int bunruiKata = plaCom.getKataValue(dtData.Rows[i][COL_DATA_TYPE].ToString());
 
             // ★パターン指定がある場合は固定で作成する。範囲チェックはしない。
             if (dtData.Rows[i][COL_DATA_PATTERN].ToString() != "")

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -32,9 +34,41 @@ namespace PlaData.Tests
         // A main window as Program makes it, with Option.ini kept in a folder of the test's own.
         public static Fmain NewMain(string folder)
         {
+            MessageBoxes.Start();
             Fmain main = new Fmain();
             Set(main, "appPath", folder);
             return main;
+        }
+
+        // A main window whose definition is made by 自動作成 with the given number of columns,
+        // output mode 単純出力 with the set values in use (指定値 有効).
+        public static Fmain NewDefinition(string folder, int columns)
+        {
+            Fmain main = NewMain(folder);
+            main.Show();
+            Get<RadioButton>(main, "optDefSet").Checked = true;
+            Call(main, "S_setOutMode");
+            Get<NumericUpDown>(main, "numUpDownAutoSet").Value = columns;
+            Call(main, "btnAutoSet_Click", main, EventArgs.Empty);
+            return main;
+        }
+
+        // Sets a column as the grid's cells do; a null leaves the cell as it is.
+        public static void Column(Fmain main, int row, int type, string length, string start = null, string end = null, string step = null, string items = null)
+        {
+            System.Data.DataRow dr = Get<System.Data.DataTable>(main, "dtData").Rows[row];
+            dr["データタイプ"] = type;
+            dr["桁数"] = length;
+            if (start != null) dr["開始値"] = start;
+            if (end != null) dr["終了値"] = end;
+            if (step != null) dr["増減"] = step;
+            if (items != null)
+            {
+                dr["ﾊﾟﾀｰﾝ"] = items;
+                dr["アイテム"] = items.Replace("\r\n", ",");
+            }
+            Call(main, "S_setDefineJoho");
+            Call(main, "S_setLineCountDisplay");
         }
 
         public static string NewFolder()
@@ -42,6 +76,37 @@ namespace PlaData.Tests
             string folder = Path.Combine(Path.GetTempPath(), "pladata-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+    }
+
+    // Answers the program's message boxes as a user would, so that no test waits on one.
+    // The modal loop of a message box runs this timer, which records the text and clicks the
+    // given answer.
+    static class MessageBoxes
+    {
+        public static readonly List<string> Shown = new List<string>();
+        public static DialogResult Answer = DialogResult.Yes;
+        static Timer timer;
+
+        public static void Start()
+        {
+            Shown.Clear();
+            Answer = DialogResult.Yes;
+            if (timer != null) return;
+            timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form open in new List<System.Windows.Forms.Form>(Application.OpenForms.Cast<System.Windows.Forms.Form>()))
+                {
+                    FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (text != null && open.Visible)
+                    {
+                        Shown.Add((string)text.GetValue(open));
+                        open.DialogResult = Answer;
+                    }
+                }
+            };
+            timer.Start();
         }
     }
 
