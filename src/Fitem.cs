@@ -621,7 +621,7 @@ namespace PlaData
                     r.Inflate(-2, -2);
 
                     TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(),
-                        e.InheritedRowStyle.Font, r, e.InheritedRowStyle.ForeColor,
+                        e.InheritedRowStyle.Font ?? grd.Font, r, e.InheritedRowStyle.ForeColor.IsEmpty ? grd.ForeColor : e.InheritedRowStyle.ForeColor,
                         TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
                 }
             }
