@@ -492,6 +492,7 @@ namespace PlaData
                         return;
                     }
                 }
+                grdTableLayout.DataSource = null;
                 dtData.Clear();
                 // The grid is rebound to the cleared table so it shows no rows, and the
                 // pattern-key colours are reset to match.
@@ -584,6 +585,8 @@ namespace PlaData
                     }
                 }
 
+                // The grid is unbound while the rows are made and bound again below.
+                grdTableLayout.DataSource = null;
                 dtData.Clear();
 
                 // Auto-created rows are numbered from 1 to numUpDownAutoSet.Value.

@@ -303,6 +303,7 @@ namespace PlaData
                     // The copy becomes the working template only after validation, and the
                     // displayed table dtData is then rebuilt from it.
                     this.dtDataTmp = wkDt.Copy();
+                    this.grdTableLayout.DataSource = null;
                     S_changeDataTmpToData();
                     this.grdTableLayout.DataSource = this.dtData;
                     this.grdTableLayout.Refresh();

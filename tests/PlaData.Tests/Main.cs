@@ -34,7 +34,7 @@ namespace PlaData.Tests
         // A main window as Program makes it, with Option.ini kept in a folder of the test's own.
         public static Fmain NewMain(string folder)
         {
-            MessageBoxes.Start();
+            Dialogs.Start();
             Fmain main = new Fmain();
             Set(main, "appPath", folder);
             return main;
@@ -50,6 +50,7 @@ namespace PlaData.Tests
             Call(main, "S_setOutMode");
             Get<NumericUpDown>(main, "numUpDownAutoSet").Value = columns;
             Call(main, "btnAutoSet_Click", main, EventArgs.Empty);
+            Application.DoEvents();
             return main;
         }
 
@@ -79,34 +80,50 @@ namespace PlaData.Tests
         }
     }
 
-    // Answers the program's message boxes as a user would, so that no test waits on one.
-    // The modal loop of a message box runs this timer, which records the text and clicks the
-    // given answer.
-    static class MessageBoxes
+    // Answers the program's dialogs as a user would, so that no test waits on one. The modal
+    // loop of a dialog runs this timer: a message box gets its text recorded and the given
+    // answer, any other dialog the handler that the test gave for its type.
+    static class Dialogs
     {
         public static readonly List<string> Shown = new List<string>();
         public static DialogResult Answer = DialogResult.Yes;
+        public static readonly Dictionary<Type, Action<System.Windows.Forms.Form>> Handlers = new Dictionary<Type, Action<System.Windows.Forms.Form>>();
+        static readonly HashSet<System.Windows.Forms.Form> seen = new HashSet<System.Windows.Forms.Form>();
         static Timer timer;
 
         public static void Start()
         {
             Shown.Clear();
+            Handlers.Clear();
             Answer = DialogResult.Yes;
             if (timer != null) return;
             timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (System.Windows.Forms.Form open in new List<System.Windows.Forms.Form>(Application.OpenForms.Cast<System.Windows.Forms.Form>()))
+                foreach (System.Windows.Forms.Form open in Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
                 {
+                    if (!open.Visible || !open.Modal || !seen.Add(open)) continue;
                     FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (text != null && open.Visible)
+                    Action<System.Windows.Forms.Form> handler;
+                    if (text != null)
                     {
                         Shown.Add((string)text.GetValue(open));
                         open.DialogResult = Answer;
                     }
+                    else if (Handlers.TryGetValue(open.GetType(), out handler))
+                    {
+                        // Run after this tick, so that a dialog the handler opens gets its own.
+                        System.Windows.Forms.Form dialog = open;
+                        dialog.BeginInvoke(new Action(() => handler(dialog)));
+                    }
                 }
             };
             timer.Start();
+        }
+
+        public static void On<T>(Action<T> handler) where T : System.Windows.Forms.Form
+        {
+            Handlers[typeof(T)] = form => handler((T)form);
         }
     }
 
@@ -116,23 +133,24 @@ namespace PlaData.Tests
         public void OptionsSavedOnCloseComeBackAtTheNextStart()
         {
             string folder = Form.NewFolder();
-            using (Fmain main = Form.NewMain(folder))
-            {
-                Form.Call(main, "S_getOptionData");
-                Form.Get<RadioButton>(main, "optTab").Checked = true;
-                Form.Get<RadioButton>(main, "optSingle").Checked = true;
-                Form.Get<CheckBox>(main, "chkHeader").Checked = false;
-                Form.Call(main, "S_saveOptionData");
-            }
+            Fmain main = Form.NewMain(folder);
+            Form.Call(main, "S_init");
+            main.Show();
+            Form.Get<RadioButton>(main, "optTab").Checked = true;
+            Form.Get<RadioButton>(main, "optSingle").Checked = true;
+            Form.Get<CheckBox>(main, "chkHeader").Checked = false;
+            main.Close();
+            Assert.Equal(new[] { "プラデータを終了します。よろしいですか？" }, Dialogs.Shown);
             Assert.True(File.Exists(Path.Combine(folder, "Option.ini")));
 
-            using (Fmain main = Form.NewMain(folder))
+            using (main = Form.NewMain(folder))
             {
                 Form.Call(main, "S_init");
                 Assert.True(Form.Get<RadioButton>(main, "optTab").Checked);
                 Assert.True(Form.Get<RadioButton>(main, "optSingle").Checked);
                 Assert.False(Form.Get<CheckBox>(main, "chkHeader").Checked);
             }
+            Directory.Delete(folder, true);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace PlaData.Tests
 
         public void Dispose()
         {
-            var shown = new List<string>(MessageBoxes.Shown);
-            MessageBoxes.Shown.Clear();
+            var shown = new List<string>(Dialogs.Shown);
+            Dialogs.Shown.Clear();
             Assert.Empty(shown);
             Directory.Delete(folder, true);
         }
