@@ -428,6 +428,7 @@ namespace PlaData
             unitTable.Rows.Add("時", "4");
 
             DataGridViewComboBoxColumn cboCol = new DataGridViewComboBoxColumn();
+            cboCol.CellTemplate = new plaComboCell();
             cboCol.DataPropertyName = COL_DATA_UNIT;
             cboCol.DataSource = unitTable;
             cboCol.ValueMember = "Value";

@@ -616,6 +616,7 @@ namespace PlaData {
         private void C_setKataComboBox() {
             kataTable = plaCom.setKataTable(kataTable);
             DataGridViewComboBoxColumn kataCombo = new DataGridViewComboBoxColumn();
+            kataCombo.CellTemplate = new plaComboCell();
             kataCombo.DataPropertyName = COL_DATA_TYPE;
             kataCombo.DataSource = kataTable;
             kataCombo.ValueMember = "Value";
@@ -641,6 +642,7 @@ namespace PlaData {
             unitTable.Rows.Add(new object[] { "日", "3" });
             unitTable.Rows.Add(new object[] { "時", "4" });
             DataGridViewComboBoxColumn unitCombo = new DataGridViewComboBoxColumn();
+            unitCombo.CellTemplate = new plaComboCell();
             unitCombo.DataPropertyName = "単位";
             unitCombo.DataSource = unitTable;
             unitCombo.ValueMember = "Value";
