@@ -75,11 +75,7 @@ namespace PlaData.Tests
         {
             foreach (int mode in new[] { 2, 1 })
             {
-                Dialogs.On<Fitemck>(confirm =>
-                {
-                    confirm.Mode = mode;
-                    confirm.DialogResult = DialogResult.OK;
-                });
+                Dialogs.On<Fitemck>(confirm => ((Button)confirm.Controls["btnMode" + mode]).PerformClick());
                 Dialogs.On<Fitem>(item =>
                 {
                     EnterRange(item);
@@ -97,7 +93,7 @@ namespace PlaData.Tests
             Data().Rows[0]["終了値"] = "005";
             Data().Rows[1]["ﾊﾟﾀｰﾝ"] = "a\r\nb";
             Data().Rows[1]["アイテム"] = "a,b";
-            Dialogs.On<Fclear>(clear => Form.Call(clear, "btnMode_Click", Form.Get<Button>(clear, "btnItem"), EventArgs.Empty));
+            Dialogs.On<Fclear>(clear => ((Button)clear.Controls["btnMode1"]).PerformClick());
             Dialogs.On<Fitem>(item =>
             {
                 Form.Call(item, "btnItemClear_Click", item, EventArgs.Empty);
