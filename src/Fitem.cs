@@ -1159,6 +1159,7 @@ namespace PlaData
         //-----------------------------------------------------------
         // セルが編集後の処理
         //-----------------------------------------------------------
+        private bool cellCommitting = false;
         private void grdTableLayout_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView grd = grdTableLayout;
@@ -1176,6 +1177,14 @@ namespace PlaData
 
             try
             {
+                // 編集中の値を確定してからチェックする（Mono は確定前にこのイベントを発生させ、確定時にも再度発生させる）
+                if (cellCommitting == false)
+                {
+                    cellCommitting = true;
+                    grd.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                    cellCommitting = false;
+                }
+
                 // エンターキーのタイミング等で呼ばれることもある。チェックを行って同じなら何もしない
                 if (oldVle != grd[e.ColumnIndex, e.RowIndex].Value.ToString())
                 {

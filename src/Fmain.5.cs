@@ -742,6 +742,7 @@ namespace PlaData
         #endregion
 
         #region セルの編集がされた
+        private bool cellCommitting = false;
         private void grdTableLayout_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dgv = this.grdTableLayout;
@@ -758,6 +759,14 @@ namespace PlaData
 
             try
             {
+                // 編集中の値を確定してからチェックする（Mono は確定前にこのイベントを発生させ、確定時にも再度発生させる）
+                if (cellCommitting == false)
+                {
+                    cellCommitting = true;
+                    dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                    cellCommitting = false;
+                }
+
                 //セルのタイプチェック
                 this.S_cellValidatedCheck(e.RowIndex, e.ColumnIndex);
 

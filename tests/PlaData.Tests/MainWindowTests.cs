@@ -76,6 +76,22 @@ namespace PlaData.Tests
         }
 
         [Fact]
+        public void EditedNameIsCheckedWhenTheCellIsLeft()
+        {
+            using (Fmain main = Form.NewDefinition(folder, 2))
+            {
+                DataGridView grid = Form.Get<DataGridView>(main, "grdTableLayout");
+                grid.CurrentCell = grid["列名", 1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Column1";
+                grid.NotifyCurrentCellDirty(true);
+                grid.CurrentCell = grid["桁数", 1];
+                Assert.Equal("Column1", Data(main).Rows[1]["列名"]);
+                Assert.Equal("列名が重複しています。", Form.Get<List<errMsg>>(main, "realErrorMessage")[0].message);
+            }
+        }
+
+        [Fact]
         public void CellChecksRefuseBadLengthsAndKeys()
         {
             using (Fmain main = Form.NewDefinition(folder, 2))
