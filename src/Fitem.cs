@@ -1394,7 +1394,7 @@ namespace PlaData
                 {
                     // The value and pattern state on entry are kept so CellValidated can tell
                     // whether the cell changed.
-                    oldVle = grd[e.ColumnIndex, e.RowIndex].Value.ToString();
+                    oldVle = Convert.ToString(grd[e.ColumnIndex, e.RowIndex].Value);
                     oldPatBool = plaCom.existPatternDefine(e.RowIndex, dtData);
                 }
                 else

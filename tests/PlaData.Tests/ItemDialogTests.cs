@@ -57,6 +57,22 @@ namespace PlaData.Tests
         }
 
         [Fact]
+        public void DoubleClickedSetValueOpensTheDialogForThatColumn()
+        {
+            string title = null;
+            Dialogs.On<Fitem>(item =>
+            {
+                title = item.Text;
+                EnterRange(item);
+                Form.Call(item, "btnOK_Click", item, EventArgs.Empty);
+            });
+            DataGridView grid = Form.Get<DataGridView>(main, "grdTableLayout");
+            Form.Call(main, "grdTableLayout_CellDoubleClick", grid, new DataGridViewCellEventArgs(grid.Columns["指定値"].Index, 0));
+            Assert.Equal("アイテム・範囲指定　Column1", title);
+            Assert.Equal("001～005", Data().Rows[0]["指定値"]);
+        }
+
+        [Fact]
         public void CancelKeepsTheOldRanges()
         {
             Dialogs.On<Fitem>(item =>

@@ -321,6 +321,34 @@ namespace PlaData.Tests
         }
 
         [Fact]
+        public void ValueOptionsFillPadAndNameTheValues()
+        {
+            using (Fmain main = Form.NewDefinition(folder, 3))
+            {
+                Form.Column(main, 0, 10, "4", "1", "2", "1");
+                Form.Column(main, 1, 0, "8", items: "ab\r\ncd");
+                Form.Column(main, 2, 1, "3");
+                Form.Get<CheckBox>(main, "chkHeader").Checked = false;
+                Form.Get<CheckBox>(main, "chkBoxMax").Checked = true;
+                Assert.Equal("\"0001\",\"ab      \",\"　　　\"\r\n\"0002\",\"cd      \",\"　　　\"\r\n", Form.Get<string>(main, "prev"));
+
+                // ダミー値: a column without set values gets dummy ones.
+                Form.Get<CheckBox>(main, "chkBoxMax").Checked = false;
+                Form.Get<RadioButton>(main, "optDefSetDum").Checked = true;
+                Form.Call(main, "S_setOutMode");
+                Form.Call(main, "M_prevRealDisplay");
+                Assert.Equal("\"0001\",\"ab\",\"ＡＡＡ\"\r\n\"0002\",\"cd\",\"ＢＢＢ\"\r\n", Form.Get<string>(main, "prev"));
+
+                // 指定値 無効 with 値に列名を含める: every value is a dummy, led by the column name where it fits.
+                Form.Get<RadioButton>(main, "optDefault").Checked = true;
+                Form.Call(main, "S_setOutMode");
+                Form.Get<NumericUpDown>(main, "numUpDownLineCnt").Value = 2;
+                Form.Get<CheckBox>(main, "chkBoxRetu").Checked = true;
+                Assert.Equal("\"0000\",\"Column2A\",\"Ａ\"\r\n\"9999\",\"Column2B\",\"ＢＢ\"\r\n", Form.Get<string>(main, "prev"));
+            }
+        }
+
+        [Fact]
         public void PreviewSwitchesBetweenGridAndTextAndCloses()
         {
             using (Fmain main = Form.NewDefinition(folder, 1))
