@@ -141,9 +141,11 @@ namespace PlaData.Tests
         [Fact]
         public void CancelledItemEntryKeepsTheOldItems()
         {
-            Data().Rows[1]["ﾊﾟﾀｰﾝ"] = "x";
+            Form.Column(main, 1, 1, "2", items: "x");
             Dialogs.On<Fpattern>(pattern =>
             {
+                // A full-width text column starts the entry with the IME on.
+                Assert.Equal(ImeMode.On, Form.Get<TextBox>(pattern, "txtCollection").ImeMode);
                 Form.Get<TextBox>(pattern, "txtCollection").Text = "changed";
                 Form.Call(pattern, "btnCancel_Click", pattern, EventArgs.Empty);
             });

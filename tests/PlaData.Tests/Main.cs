@@ -114,7 +114,12 @@ namespace PlaData.Tests
                     {
                         // Run after this tick, so that a dialog the handler opens gets its own.
                         System.Windows.Forms.Form dialog = open;
-                        dialog.BeginInvoke(new Action(() => handler(dialog)));
+                        dialog.BeginInvoke(new Action(() =>
+                        {
+                            // A failing handler is reported with the messages and closes its dialog.
+                            try { handler(dialog); }
+                            catch (Exception ex) { Shown.Add(ex.Message); dialog.Close(); }
+                        }));
                     }
                 }
             };
