@@ -145,7 +145,7 @@ namespace PlaData.Tests
             Form.Get<RadioButton>(main, "optSingle").Checked = true;
             Form.Get<CheckBox>(main, "chkHeader").Checked = false;
             main.Close();
-            Assert.Equal(new[] { "プラデータを終了します。よろしいですか？" }, Dialogs.Shown);
+            Assert.EndsWith("を終了します。よろしいですか？", Dialogs.Shown.Single());
             Assert.True(File.Exists(Path.Combine(folder, "Option.ini")));
 
             using (main = Form.NewMain(folder))

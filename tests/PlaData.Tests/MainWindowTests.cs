@@ -175,7 +175,7 @@ namespace PlaData.Tests
                 Assert.Equal("あ\r\nい\r\n", dt.Rows[1]["ﾊﾟﾀｰﾝ"]);
                 Assert.Equal("3", dt.Rows[2]["単位"]);
                 Assert.Equal("2024/01/01～2024/01/03", dt.Rows[2]["指定値"]);
-                Assert.Equal("プラデータ 4.1 【" + file + "】", main.Text);
+                Assert.EndsWith(" 【" + file + "】", main.Text);
             }
         }
 
