@@ -741,32 +741,40 @@ namespace PlaData
                     string mes = e.Message;
                 }
             }
-           
+
+            lblMessage.Text = S_getPrevMessage(wCount, columnMaxFlg);
+            lblMessage.Refresh();
+        }
+
+        // 件数表示メッセージ（プレビュー拡大画面と共通）
+        internal static string S_getPrevMessage(long wCount, bool columnMaxFlg)
+        {
+            string text;
             // 100件以上の時は、先頭100件表示と表示
             if (wCount > 100)
             {
-                lblMessage.Text = "全 " + wCount.ToString("###,###,###,###,##0") + " 件 "
+                text = "全 " + wCount.ToString("###,###,###,###,##0") + " 件 "
                                     + "（ ※先頭の100件";
                 if (columnMaxFlg)
                 {
-                    lblMessage.Text += "、最大100列までプレビュー表示しています。 ）";
+                    text += "、最大100列までプレビュー表示しています。 ）";
                 }
                 else
                 {
-                    lblMessage.Text += "をプレビュー表示しています。 ）";
+                    text += "をプレビュー表示しています。 ）";
                 }                
             }
             // 最大列数超えメッセージを追加
             else
             {
-                lblMessage.Text = "全 " + wCount.ToString("###,###,###,###,##0") + " 件";
+                text = "全 " + wCount.ToString("###,###,###,###,##0") + " 件";
                 if (columnMaxFlg)
                 {
-                    lblMessage.Text += "（ ※最大100列までプレビュー表示しています。 ）";
+                    text += "（ ※最大100列までプレビュー表示しています。 ）";
                 }
             }
 
-            lblMessage.Refresh();
+            return text;
         }
         #endregion
         #endregion

@@ -50,15 +50,7 @@ namespace PlaData
             }
 
             // 件数表示（100件、100列を超える時は、その旨も表示）
-            lblMessage.Text = "全 " + outCount.ToString("###,###,###,###,##0") + " 件";
-            if (outCount > 100)
-            {
-                lblMessage.Text += " （ ※先頭の100件" + (columnMaxFlg ? "、最大100列までプレビュー表示しています。 ）" : "をプレビュー表示しています。 ）");
-            }
-            else if (columnMaxFlg)
-            {
-                lblMessage.Text += "（ ※最大100列までプレビュー表示しています。 ）";
-            }
+            lblMessage.Text = Fmain.S_getPrevMessage(outCount, columnMaxFlg);
 
             S_setPrevModeDisplay();
         }
