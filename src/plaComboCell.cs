@@ -17,10 +17,14 @@ namespace PlaData
             TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
             object formatted = base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
-            DataRow dr = S_findRow(ValueMember, Convert.ToString(value));
-            if (dr != null && Convert.ToString(formatted) == Convert.ToString(value))
+            // 表示文字列にならず値のまま返った時だけ、一覧から引く
+            if (Convert.ToString(formatted) == Convert.ToString(value))
             {
-                return dr[DisplayMember];
+                DataRow dr = S_findRow(ValueMember, Convert.ToString(value));
+                if (dr != null)
+                {
+                    return dr[DisplayMember];
+                }
             }
             return formatted;
         }

@@ -13,12 +13,11 @@ namespace PlaData.Tests
     // Reaches the forms' own private members, as the window's handlers do.
     static class Form
     {
-        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         public static object Call(object target, string name, params object[] args)
         {
-            Type type = target as Type ?? target.GetType();
-            return type.GetMethod(name, All).Invoke(target is Type ? null : target, args);
+            return target.GetType().GetMethod(name, All).Invoke(target, args);
         }
 
         public static T Get<T>(object target, string name)
