@@ -782,9 +782,10 @@ namespace PlaData
         #region パターン選択
         private void cmbOutMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The Focused check means only a user's change runs this. Setting SelectedIndex from
-            // code, as in S_setOutMode, does not start this chain again.
-            if (cmbOutMode.Focused)
+            // The focus check means only a user's change runs this. Setting SelectedIndex from
+            // code, as in S_setOutMode, does not start this chain again. Under Mono a control
+            // clicked after the grid's editing control is the ActiveControl but not Focused.
+            if (cmbOutMode.Focused || ActiveControl == cmbOutMode)
             {
                 try
                 {
@@ -815,7 +816,7 @@ namespace PlaData
         #region アイテム選択
         private void cmbItem_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmbItem.Focused)
+            if (cmbItem.Focused || ActiveControl == cmbItem)
             {
                 try
                 {
@@ -842,7 +843,7 @@ namespace PlaData
         #region ダミー値チェック
         private void chkDummy_CheckedChanged(object sender, EventArgs e)
         {
-            if (chkDummy.Focused)
+            if (chkDummy.Focused || ActiveControl == chkDummy)
             {
                 try
                 {
@@ -875,7 +876,7 @@ namespace PlaData
         #region 網羅チェック
         private void chkAllPattern_CheckedChanged(object sender, EventArgs e)
         {
-            if (chkAllPattern.Focused)
+            if (chkAllPattern.Focused || ActiveControl == chkAllPattern)
             {
                 try
                 {

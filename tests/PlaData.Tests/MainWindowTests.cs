@@ -332,16 +332,23 @@ namespace PlaData.Tests
                 Form.Get<CheckBox>(main, "chkBoxMax").Checked = true;
                 Assert.Equal("\"0001\",\"ab      \",\"　　　\"\r\n\"0002\",\"cd      \",\"　　　\"\r\n", Form.Get<string>(main, "prev"));
 
-                // ダミー値: a column without set values gets dummy ones.
+                // ダミー値, ticked after editing a grid cell: a column without set values gets dummy ones.
                 Form.Get<CheckBox>(main, "chkBoxMax").Checked = false;
-                Form.Get<RadioButton>(main, "optDefSetDum").Checked = true;
-                Form.Call(main, "S_setOutMode");
+                DataGridView grid = Form.Get<DataGridView>(main, "grdTableLayout");
+                grid.CurrentCell = grid["列名", 0];
+                grid.BeginEdit(true);
+                CheckBox dummy = Form.Get<CheckBox>(main, "chkDummy");
+                main.ActiveControl = dummy;
+                dummy.Checked = true;
+                Assert.True(Form.Get<RadioButton>(main, "optDefSetDum").Checked);
                 Form.Call(main, "M_prevRealDisplay");
                 Assert.Equal("\"0001\",\"ab\",\"ＡＡＡ\"\r\n\"0002\",\"cd\",\"ＢＢＢ\"\r\n", Form.Get<string>(main, "prev"));
 
                 // 指定値 無効 with 値に列名を含める: every value is a dummy, led by the column name where it fits.
-                Form.Get<RadioButton>(main, "optDefault").Checked = true;
-                Form.Call(main, "S_setOutMode");
+                ComboBox item = Form.Get<ComboBox>(main, "cmbItem");
+                main.ActiveControl = item;
+                item.SelectedIndex = 1;
+                Assert.True(Form.Get<RadioButton>(main, "optDefault").Checked);
                 Form.Get<NumericUpDown>(main, "numUpDownLineCnt").Value = 2;
                 Form.Get<CheckBox>(main, "chkBoxRetu").Checked = true;
                 Assert.Equal("\"0000\",\"Column2A\",\"Ａ\"\r\n\"9999\",\"Column2B\",\"ＢＢ\"\r\n", Form.Get<string>(main, "prev"));

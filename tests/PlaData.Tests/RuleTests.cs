@@ -91,12 +91,22 @@ namespace PlaData.Tests
                 TextBox count = Form.Get<TextBox>(main, "txtLineCount");
                 Assert.Equal("3", count.Text);
 
-                Form.Get<RadioButton>(main, "optPattern").Checked = true;
-                Form.Call(main, "S_setOutMode");
+                // パターン出力 and 全パターン chosen by the user, coming from a grid cell.
+                DataGridView grid = Form.Get<DataGridView>(main, "grdTableLayout");
+                grid.CurrentCell = grid["列名", 0];
+                grid.BeginEdit(true);
+                ComboBox mode = Form.Get<ComboBox>(main, "cmbOutMode");
+                main.ActiveControl = mode;
+                mode.SelectedIndex = 1;
+                CheckBox all = Form.Get<CheckBox>(main, "chkAllPattern");
+                Assert.True(all.Enabled);
+                main.ActiveControl = all;
+                all.Checked = true;
                 Assert.Equal("6", count.Text);
 
                 // In the set-pattern mode only the pattern-key columns are combined.
-                Form.Get<RadioButton>(main, "optSetP").Checked = true;
+                all.Checked = false;
+                Assert.True(Form.Get<RadioButton>(main, "optSetP").Checked);
                 Form.Get<DataTable>(main, "dtData").Rows[1]["ﾊﾟﾀｰﾝKey"] = "True";
                 Form.Call(main, "S_setLineCountDisplay");
                 Assert.Equal("2", count.Text);
