@@ -200,6 +200,12 @@ namespace PlaData
 
                 // グリッド見栄え整備
                 S_setGridDisplay();
+                // Mono は列の追加ごとに行を作り直し、最初のセルの編集コントロールを残すため、ここで外す
+                // （残るとチェックボックスのセルがその値を読み、確定できない）
+                if (grdTableLayout.EditingControl != null && !grdTableLayout.IsCurrentCellInEditMode)
+                {
+                    grdTableLayout.CurrentCell.DetachEditingControl();
+                }
                 // Colouring runs after S_setGridDisplay because it writes to the pattern-key
                 // cells, and that column exists only once S_addGrid has added it.
                 S_displayAllPatternKeyColor();
@@ -309,6 +315,7 @@ namespace PlaData
 
             // キー対象かどうか
             DataGridViewCheckBoxColumn chkCol = new DataGridViewCheckBoxColumn();
+            chkCol.CellTemplate = new plaCheckCell();
             chkCol.DataPropertyName = COL_DATA_PAT_KEY;
             chkCol.Name = COL_DATA_PAT_KEY;
             chkCol.HeaderText = COL_DATA_PAT_KEY;

@@ -428,6 +428,7 @@ namespace PlaData {
 
             //パターンキー
             DataGridViewCheckBoxColumn checkboxPatKey = new DataGridViewCheckBoxColumn();
+            checkboxPatKey.CellTemplate = new plaCheckCell();
             checkboxPatKey.DataPropertyName = COL_DATA_PAT_KEY;
             checkboxPatKey.Name = COL_DATA_PAT_KEY;
             checkboxPatKey.HeaderText = COL_DATA_PAT_KEY;

@@ -87,6 +87,24 @@ namespace PlaData.Tests
         }
 
         [Fact]
+        public void PatternKeysAreShownAndClickedInTheDialog()
+        {
+            Data().Rows[1]["ﾊﾟﾀｰﾝKey"] = "True";
+            object shown = null;
+            Dialogs.On<Fitem>(item =>
+            {
+                DataGridView grid = Form.Get<DataGridView>(item, "grdTableLayout");
+                shown = grid["ﾊﾟﾀｰﾝKey", 1].FormattedValue;
+                Form.Click(grid, "ﾊﾟﾀｰﾝKey", 0);
+                Form.Click(grid, "開始値", 1);
+                Form.Call(item, "btnOK_Click", item, EventArgs.Empty);
+            });
+            Form.Call(main, "btnHaniItem_Click", main, EventArgs.Empty);
+            Assert.Equal(true, shown);
+            Assert.Equal("True", Data().Rows[0]["ﾊﾟﾀｰﾝKey"]);
+        }
+
+        [Fact]
         public void ClosingWithChangesAsksWhetherToKeepThem()
         {
             foreach (int mode in new[] { 2, 1 })

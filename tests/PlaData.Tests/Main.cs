@@ -71,6 +71,16 @@ namespace PlaData.Tests
             Call(main, "S_setLineCountDisplay");
         }
 
+        // A mouse click on a grid cell, as the grid gets it.
+        public static void Click(DataGridView grid, string column, int row)
+        {
+            System.Drawing.Rectangle bounds = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+            Call(grid, "OnMouseDown", click);
+            Call(grid, "OnMouseUp", click);
+            Call(grid, "OnMouseClick", click);
+        }
+
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "pladata-" + Guid.NewGuid().ToString("N"));

@@ -131,6 +131,24 @@ namespace PlaData.Tests
         }
 
         [Fact]
+        public void PatternKeyCheckboxShowsTheStoredValueAndTogglesIt()
+        {
+            using (Fmain main = Form.NewDefinition(folder, 2))
+            {
+                Form.Column(main, 0, 10, "2", "01", "03", "1");
+                Data(main).Rows[0]["ﾊﾟﾀｰﾝKey"] = "True";
+                Form.Call(main, "C_setGridDisplayVisible");
+                DataGridView grid = Form.Get<DataGridView>(main, "grdTableLayout");
+                DataGridViewCell key = grid["ﾊﾟﾀｰﾝKey", 0];
+                Assert.Equal(true, key.FormattedValue);
+                Form.Click(grid, "ﾊﾟﾀｰﾝKey", 0);
+                Form.Click(grid, "列名", 0);
+                Assert.Equal("False", Data(main).Rows[0]["ﾊﾟﾀｰﾝKey"]);
+                Assert.Equal(false, key.FormattedValue);
+            }
+        }
+
+        [Fact]
         public void RowHeaderMenuInsertsAndDeletesRows()
         {
             using (Fmain main = Form.NewDefinition(folder, 3))
