@@ -584,9 +584,8 @@ namespace PlaData
 
             try
             {
-                // The allowed keys depend on the row's data type. When the type cell is null,
-                // ToString throws and the catch reports it.
-                kata = plaCom.getKataValue(dgv[COL_DATA_TYPE, dgv.CurrentCell.RowIndex].Value.ToString());
+                // The allowed keys depend on the row's data type. A row without a type allows none.
+                kata = plaCom.getKataValue(Convert.ToString(dgv[COL_DATA_TYPE, dgv.CurrentCell.RowIndex].Value));
 
                 switch (dgv.Columns[dgv.CurrentCell.ColumnIndex].Name)
                 {
@@ -771,7 +770,7 @@ namespace PlaData
                 this.S_cellValidatedCheck(e.RowIndex, e.ColumnIndex);
 
                 //入力値が異なる場合、プレビュー処理が必要なら行う
-                if (this.oldVle != dgv[e.ColumnIndex, e.RowIndex].Value.ToString())
+                if (this.oldVle != Convert.ToString(dgv[e.ColumnIndex, e.RowIndex].Value))
                 {
                     switch (dgv.Columns[e.ColumnIndex].Name)
                     {

@@ -1054,7 +1054,7 @@ namespace PlaData{
 					//キーのチェック
 					case COL_DATA_KEY :
 
-						if (grd[COL_DATA_KEY , row].Value.ToString() == "True")	{
+						if (Convert.ToString (grd[COL_DATA_KEY , row].Value) == "True")	{
 
 							//キーとバイナリ(画像)
 							if (plaCom.getKataValue ( grd[COL_DATA_TYPE , row].Value.ToString()) == 3)	{
@@ -1077,7 +1077,7 @@ namespace PlaData{
 					case COL_DATA_NOTNULL:
 
 						//非NULLがFalseの時
-						if (grd[COL_DATA_NOTNULL , row].Value.ToString() == "False")	{
+						if (Convert.ToString (grd[COL_DATA_NOTNULL , row].Value) == "False")	{
 							// Clearing non-null also clears the key flag, keeping key columns
 							// non-null.
 							grd[COL_DATA_KEY , row].Value = "False";
@@ -1089,7 +1089,7 @@ namespace PlaData{
 					case COL_DATA_TYPE:
 
 						//キーがTrueの時に発生するエラー
-						if (plaCom.getKataValue ( grd[COL_DATA_TYPE , row].Value.ToString()) == 3)	{
+						if (plaCom.getKataValue ( Convert.ToString (grd[COL_DATA_TYPE , row].Value)) == 3)	{
 
 							if (grd[COL_DATA_KEY , row].Value.ToString() == "True")	{
 
@@ -1105,7 +1105,7 @@ namespace PlaData{
 
 						}
 
-						switch (plaCom.getKataValue ( grd[COL_DATA_TYPE , row].Value.ToString()))	{
+						switch (plaCom.getKataValue ( Convert.ToString (grd[COL_DATA_TYPE , row].Value)))	{
 
 							//文字列
 							case 1:
@@ -1124,7 +1124,7 @@ namespace PlaData{
 					//小数部
 					case COL_DATA_SYOU:
 
-						if (grd[COL_DATA_KEY , row].Value.ToString() == "True" )	{
+						if (Convert.ToString (grd[COL_DATA_KEY , row].Value) == "True" )	{
 							if (grd[COL_DATA_SYOU , row].Value.ToString() != "")	{
 								MessageBox.Show (ERROR_KEY3 , "定義エラー" , MessageBoxButtons.OK , MessageBoxIcon.Exclamation);
 								grd[COL_DATA_SYOU , row].Value = "";
@@ -1158,7 +1158,7 @@ namespace PlaData{
 			DataGridView grd = grdTableLayout;
 
 			try	{
-				if (grd[COL_DATA_TYPE , row].Value.ToString() != "")	{
+				if (Convert.ToString (grd[COL_DATA_TYPE , row].Value) != "")	{
 					plaCom.getKataValue ( grd[COL_DATA_TYPE , row].Value.ToString());
 				}
 

@@ -92,6 +92,33 @@ namespace PlaData.Tests
         }
 
         [Fact]
+        public void NameTypedIntoTheEmptyLastRowAddsOneColumn()
+        {
+            using (Fmain main = Form.NewDefinition(folder, 2))
+            {
+                DataGridView grid = Form.Get<DataGridView>(main, "grdTableLayout");
+                // Entered and left untouched, the empty row adds nothing; without a type it takes no length.
+                Form.Click(grid, "桁数", 2);
+                var digit = new KeyPressEventArgs('5');
+                Form.Call(main, "grdTableLayoutTextBox_KeyPress", grid, digit);
+                Assert.True(digit.Handled);
+                Form.Click(grid, "列名", 0);
+                Assert.Equal(2, Data(main).Rows.Count);
+
+                // A ticked key or a typed name adds one column each.
+                Form.Click(grid, "Key", 2);
+                Form.Click(grid, "列名", 0);
+                Form.Click(grid, "列名", 3);
+                grid.EditingControl.Text = "Extra";
+                Form.Click(grid, "列名", 0);
+                Assert.Equal(4, Data(main).Rows.Count);
+                Assert.Equal(true, Data(main).Rows[2]["Key"]);
+                Assert.Equal("Extra", Data(main).Rows[3]["列名"]);
+                Assert.Equal(5, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void CellChecksRefuseBadLengthsAndKeys()
         {
             using (Fmain main = Form.NewDefinition(folder, 2))
