@@ -135,6 +135,12 @@ namespace PlaData
                 return false;
             }
 
+            // Mono は行が変わると、隠れた列の幅も数えて横へ送るため、横スクロールバーが無い時は送り先を 0 に留める
+            if (!HorizontalScrollBar.Visible)
+            {
+                HorizontalScrollBar.Maximum = 0;
+            }
+
             moving++;
             try
             {

@@ -176,6 +176,23 @@ namespace PlaData.Tests
         }
 
         [Fact]
+        public void PatternKeyOfAnotherRowIsClickedWithoutScrollingTheGrid()
+        {
+            using (Fmain main = Form.NewDefinition(folder, 2))
+            {
+                Form.Column(main, 0, 10, "2", "01", "03", "1");
+                Form.Column(main, 1, 10, "2", "01", "03", "1");
+                Form.Call(main, "C_setGridDisplayVisible");
+                DataGridView grid = Form.Get<DataGridView>(main, "grdTableLayout");
+                Form.Click(grid, "列名", 1);
+                Form.Click(grid, "ﾊﾟﾀｰﾝKey", 0);
+                Assert.Equal(0, grid.HorizontalScrollingOffset);
+                Form.Click(grid, "列名", 0);
+                Assert.Equal("True", Data(main).Rows[0]["ﾊﾟﾀｰﾝKey"]);
+            }
+        }
+
+        [Fact]
         public void RowHeaderMenuInsertsAndDeletesRows()
         {
             using (Fmain main = Form.NewDefinition(folder, 3))
