@@ -8,6 +8,7 @@ namespace PlaData
     //-- Mono で、データに結び付いたグリッドの空の最終行に入力できるようにする。
     //-- （Mono の DataGridView は、新しい行の編集が終わると現在のセルを空の行へ動かし、
     //--   その途中で入力した行を捨てたり、空の行を確定したりするため。.NET では何もしない）
+    //-- また Mono で、見える列が幅に収まる時は、セルを移っても横に送らせない。
     //--
     public class plaGrid : DataGridView
     {
