@@ -5,6 +5,7 @@ using System.Data.OleDb;
 using System.Data;
 using System.IO;
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.FileIO;
 
 namespace PlaData{
 	public partial class Fmain : Form	{
@@ -47,6 +48,11 @@ namespace PlaData{
 		///	オプション設定を保存するメソッド
 		///</summary>
 		private void S_saveOptionData()	{
+
+			// An unreadable Option.ini leaves the table empty; its row is made again here.
+			if (dtOpt.Rows.Count == 0)	{
+				dtOpt.Rows.Add (dtOpt.NewRow());
+			}
 
 			//見出し行
 			if (chkHeader.Checked == true)	{
@@ -448,7 +454,11 @@ namespace PlaData{
 				lineValue = sr.ReadLine();
 				sr.Close();
 
-				string[] arrVlue = lineValue.Split (',');
+				// one_iniWrite quotes a field that holds a comma or a quote, so the line is read as CSV.
+				TextFieldParser tfp = new TextFieldParser (new StringReader (lineValue));
+				tfp.SetDelimiters (",");
+				tfp.TrimWhiteSpace = false;
+				string[] arrVlue = tfp.ReadFields();
 				DataRow dr = dt.NewRow();
 
 				//プレビュー系カラムの数に合わせて対応

@@ -153,6 +153,7 @@ namespace PlaData.Tests
             Form.Get<RadioButton>(main, "optTab").Checked = true;
             Form.Get<RadioButton>(main, "optSingle").Checked = true;
             Form.Get<CheckBox>(main, "chkHeader").Checked = false;
+            Form.Get<TextBox>(main, "txtOutFolderPath").Text = folder + ",out";
             main.Close();
             Assert.EndsWith("を終了します。よろしいですか？", Dialogs.Shown.Single());
             Assert.True(File.Exists(Path.Combine(folder, "Option.ini")));
@@ -163,7 +164,20 @@ namespace PlaData.Tests
                 Assert.True(Form.Get<RadioButton>(main, "optTab").Checked);
                 Assert.True(Form.Get<RadioButton>(main, "optSingle").Checked);
                 Assert.False(Form.Get<CheckBox>(main, "chkHeader").Checked);
+                Assert.Equal(folder + ",out", Form.Get<TextBox>(main, "txtOutFolderPath").Text);
+                Assert.Equal("sample", Form.Get<TextBox>(main, "txtOutFile").Text);
+                Assert.Empty(Dialogs.Shown);
             }
+
+            // A settings file cut short is reported at the start and written whole at the close.
+            File.WriteAllLines(Path.Combine(folder, "Option.ini"), File.ReadAllLines(Path.Combine(folder, "Option.ini")).Take(1));
+            main = Form.NewMain(folder);
+            Form.Call(main, "S_init");
+            main.Show();
+            main.Close();
+            Assert.Equal(2, Dialogs.Shown.Count);
+            Assert.StartsWith("予期せぬエラーが発生しました。0049", Dialogs.Shown[0]);
+            Assert.Equal(2, File.ReadAllLines(Path.Combine(folder, "Option.ini")).Length);
             Directory.Delete(folder, true);
         }
     }
