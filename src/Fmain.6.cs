@@ -291,9 +291,9 @@ namespace PlaData{
 							v = "\"" + v + "\"";
 						}
 
-						// The name, start and end columns are always written inside quotes, on top
-						// of any quoting already added above.
-						if (dt.Columns[i].ColumnName == COL_DATA_COLNM ||
+						// The name, start and end columns are always written inside quotes, once:
+						// a value already quoted above is left as it is.
+						else if (dt.Columns[i].ColumnName == COL_DATA_COLNM ||
 							dt.Columns[i].ColumnName == COL_DATA_START ||
 							dt.Columns[i].ColumnName == COL_DATA_END)	{
 							v = "\"" + v + "\"";

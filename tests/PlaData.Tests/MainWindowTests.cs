@@ -220,6 +220,7 @@ namespace PlaData.Tests
             using (Fmain main = Form.NewDefinition(folder, 3))
             {
                 Form.Column(main, 0, 10, "5", "00010", "00030", "10");
+                Data(main).Rows[0]["列名"] = "Code, \"No\"";
                 Form.Column(main, 1, 2, "4", items: "あ\r\nい\r\n");
                 Form.Column(main, 2, 27, "10", "2024/01/01", "2024/01/03", "1");
                 Data(main).Rows[2]["単位"] = "3";
@@ -234,6 +235,7 @@ namespace PlaData.Tests
                 Assert.Equal(3, dt.Rows.Count);
                 Assert.Equal("10", dt.Rows[0]["データタイプ"].ToString());
                 Assert.Equal("00010", dt.Rows[0]["開始値"]);
+                Assert.Equal("Code, \"No\"", dt.Rows[0]["列名"]);
                 Assert.Equal("あ\r\nい\r\n", dt.Rows[1]["ﾊﾟﾀｰﾝ"]);
                 Assert.Equal("3", dt.Rows[2]["単位"]);
                 Assert.Equal("2024/01/01～2024/01/03", dt.Rows[2]["指定値"]);
