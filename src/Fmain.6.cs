@@ -1194,11 +1194,11 @@ namespace PlaData{
 					case COL_DATA_KETA:
 
 						if (e.FormattedValue.ToString() != "")	{
-							int s2 = Int32.Parse (e.FormattedValue.ToString());
+							int s2;
 
-							// Lengths must be 1 to 256. A non-numeric entry throws, is shown by
-							// the catch below, and the method then returns true.
-							if (s2 < 1 || s2 > 256)	{
+							// Lengths must be 1 to 256. An entry that is not a whole number in
+							// that range is refused the same way.
+							if (Int32.TryParse (e.FormattedValue.ToString(), out s2) == false || s2 < 1 || s2 > 256)	{
 								MessageBox.Show (ERROR_KETA_HANI , "定義エラー" , MessageBoxButtons.OK , MessageBoxIcon.Exclamation);
 
 								return false;
@@ -1212,10 +1212,10 @@ namespace PlaData{
 					case COL_DATA_SYOU:
 
 						if (e.FormattedValue.ToString() != "")	{
-							int s3 = Int32.Parse (e.FormattedValue.ToString());
+							int s3;
 
 							// Decimals must be 1 to 10, and an empty entry means none.
-							if (s3 < 1 || s3 > 10)	{
+							if (Int32.TryParse (e.FormattedValue.ToString(), out s3) == false || s3 < 1 || s3 > 10)	{
 								MessageBox.Show (ERROR_SYOUSU_HANI , "定義エラー" , MessageBoxButtons.OK , MessageBoxIcon.Exclamation);
 
 								return false;

@@ -130,6 +130,10 @@ namespace PlaData.Tests
                     System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { keta, 0, "300" }, null);
                 Assert.False((bool)Form.Call(main, "S_cellValidatingCheck", 0, keta, validating));
                 Assert.Equal(new[] { "桁数の範囲が正しくありません。1～256の範囲で設定して下さい。" }, Shown());
+                validating = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { keta, 0, "99999999999" }, null);
+                Assert.False((bool)Form.Call(main, "S_cellValidatingCheck", 0, keta, validating));
+                Assert.Equal(new[] { "桁数の範囲が正しくありません。1～256の範囲で設定して下さい。" }, Shown());
 
                 grid.CurrentCell = grid["桁数", 0];
                 var letter = new KeyPressEventArgs('a');
