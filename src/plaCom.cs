@@ -979,6 +979,7 @@ namespace PlaData
 			if (checkZougen(rowCount, dtData) == false)
 			{
 				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
+				return true;
 			}
 
 			// 開始値と終了値の桁数チェック
@@ -1153,9 +1154,14 @@ namespace PlaData
 				return true;
 			}
 
-			// int.Parse throws on a decimal step such as "1.5", even though checkZougen accepted
-			// it.
-			int zouGen = int.Parse(dtData.Rows[rowCount][COL_DATA_STEP].ToString());
+			// Text values step by whole numbers. A decimal step such as "1.5", which checkZougen
+			// accepted, is a step error.
+			int zouGen;
+			if (int.TryParse(dtData.Rows[rowCount][COL_DATA_STEP].ToString(), out zouGen) == false)
+			{
+				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
+				return true;
+			}
 
 			double dStart = double.Parse(vStart);
 			double dEnd = double.Parse(vEnd);
@@ -1210,7 +1216,13 @@ namespace PlaData
 		// 開始値・終了値　大小関係チェック(日付型)
 		private static bool checkDateSmallLarge(int rowCount, string start, string end, DataTable dtData, ref List<errMsg> realErrorMessage)
 		{
-			int zouGen = int.Parse(dtData.Rows[rowCount][COL_DATA_STEP].ToString());
+			// Dates step by whole units. A decimal step, which checkZougen accepted, is a step error.
+			int zouGen;
+			if (int.TryParse(dtData.Rows[rowCount][COL_DATA_STEP].ToString(), out zouGen) == false)
+			{
+				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
+				return true;
+			}
 			DateTime dStart = new DateTime();
 			DateTime.TryParse(start, out dStart);
 			DateTime dEnd = new DateTime();

@@ -54,6 +54,10 @@ namespace PlaData.Tests
             Assert.Equal(new[] { "開始値と終了値の大小関係が不正です。" }, Errors(0, "3", "009", "001"));
             Assert.Equal(new[] { "開始値と終了値の形式が合っていません。" }, Errors(0, "3", "A01", "B09"));
             Assert.Empty(Errors(0, "5", "AB001", "AB009"));
+            // Text values step by whole numbers; a bad step is listed, and the check goes on.
+            Assert.Equal(new[] { "増減値が不正です。数字を入力して下さい。" }, Errors(0, "3", "001", "005", "x"));
+            Assert.Equal(new[] { "増減値が不正です。数字を入力して下さい。" }, Errors(0, "3", "001", "005", "1.5"));
+            Assert.Empty(Dialogs.Shown);
         }
 
         [Fact]
@@ -70,6 +74,8 @@ namespace PlaData.Tests
             Assert.StartsWith("終了値の形式が正しくありません。", Errors(27, "10", "2024/01/01", "20240105", unit: "3")[0]);
             Assert.StartsWith("型が一致しません。", Errors(27, "10", "2024/02/30", "2024/03/05", unit: "3")[0]);
             Assert.Empty(Errors(27, "10", "2024/01/01", "2024/01/05", unit: "3"));
+            Assert.Equal(new[] { "増減値が不正です。数字を入力して下さい。" }, Errors(27, "10", "2024/01/01", "2024/01/05", "1.5", unit: "3"));
+            Assert.Empty(Dialogs.Shown);
         }
 
         [Fact]
