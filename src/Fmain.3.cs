@@ -229,11 +229,11 @@ namespace PlaData {
                     break;
                 }
                 string colname = "";
-                // An empty column name becomes a single space so that DataTable does not give the
-                // column a default name of its own. Two columns with the same name still make
-                // Columns.Add throw.
+                // An empty column name becomes spaces, one more for each column, so that DataTable
+                // neither gives the column a default name of its own nor finds two blank names the
+                // same. Two columns with the same name would make Columns.Add throw.
                 if (dtData.Rows[i][COL_DATA_COLNM].ToString() == "") {
-                    colname = " ";
+                    colname = new string(' ', i + 1);
                 } else {
                     colname = dtData.Rows[i][COL_DATA_COLNM].ToString();
                 }

@@ -904,10 +904,11 @@ namespace PlaData
 			bool status = true;
 			string rowData = dtData.Rows[row][COL_DATA_COLNM].ToString();
 
-			// Names are compared exactly, so two empty names count as duplicates of each other.
+			// Names are compared exactly. An empty name is no duplicate; whether a name is required
+			// is a check of its own.
 			for (int i = 0; i < dtData.Rows.Count; i++)
 			{
-				if (row != i)
+				if (row != i && rowData != "")
 				{
 					string tagData = dtData.Rows[i][COL_DATA_COLNM].ToString();
 					if (tagData == rowData)

@@ -385,6 +385,13 @@ namespace PlaData.Tests
                 Form.Get<RadioButton>(main, "optDouble").Checked = true;
                 Form.Get<CheckBox>(main, "chkHeader").Checked = true;
                 Assert.Equal("\"Column1\",\"Column2\"\"01\",\"x\"\"02\",\"y\"", Form.Get<string>(main, "prev"));
+
+                // Column names may be left blank when names are not required.
+                Data(main).Rows[0]["列名"] = "";
+                Data(main).Rows[1]["列名"] = "";
+                Form.Call(main, "M_prevRealDisplay");
+                Assert.Equal("\"\",\"\"\"01\",\"x\"\"02\",\"y\"", Form.Get<string>(main, "prev"));
+                Assert.Equal("y", Form.Get<DataTable>(main, "dtPrev").Rows[1][1]);
             }
         }
 
