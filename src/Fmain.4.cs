@@ -929,7 +929,10 @@ namespace PlaData
                 //出力ファイルパス
                 string outPath = txtOutFolderPath.Text + "\\" + txtOutFile.Text + cmbKakutyousi.Text;
                 //csv出力
-                one_csvOut(outPath, ref keyCnt);
+                if (one_csvOut(outPath, ref keyCnt) == false)
+                {
+                    return;
+                }
                 bool ckKeyDouble;
                 // The duplicate-key check runs after the file has been written. Duplicates only
                 // change the closing message; the file is kept either way.

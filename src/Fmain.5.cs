@@ -1135,8 +1135,9 @@ namespace PlaData
         /// </summary>
         /// <param name="filePath"></param>
         /// <param name="keyConut"></param>
-        private void one_csvOut(string filePath, ref long keyConut)
+        private bool one_csvOut(string filePath, ref long keyConut)
         {
+            System.IO.StreamWriter sw = null;
             try
             {
                 string setStr = "";
@@ -1144,7 +1145,7 @@ namespace PlaData
                 // Output is written in code page 932, so characters outside that code page cannot
                 // be written as they are. The second argument false truncates an existing file
                 // rather than appending to it.
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, false, Encoding.GetEncoding(932));
+                sw = new System.IO.StreamWriter(filePath, false, Encoding.GetEncoding(932));
 
                 fWait.setInit("出力中・・・", "出力ファイルを作成中です。しばらくお待ち下さい。");
                 fWait.Show();
@@ -1208,16 +1209,24 @@ namespace PlaData
                         fWait.progress(10);
                     }
                 }
-                // The writer is closed only on the success path; when an exception is thrown it is
-                // left for the catch.
+                // When an exception is thrown, the catch closes the writer and hides the wait
+                // window instead.
                 sw.Close();
                 fWait.progress(100);
                 fWait.Hide();
             }
             catch (Exception ex)
             {
+                if (sw != null)
+                {
+                    sw.Close();
+                }
+                fWait.Hide();
                 MessageBox.Show("出力処理でエラーが発生しました。" + ex.Message, "出力エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                // False tells the caller that the output failed.
+                return false;
             }
+            return true;
         }
         #endregion
     }

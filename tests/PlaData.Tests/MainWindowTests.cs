@@ -362,6 +362,24 @@ namespace PlaData.Tests
                 Assert.Equal("出力は完了しましたが、キー重複レコードが存在します。", Shown()[1]);
             }
             Assert.False(Directory.Exists(Path.Combine(folder, "missing")));
+
+            // Dates past the calendar's end stop the output: the file keeps what was written, and
+            // no success is reported.
+            using (Fmain main = Form.NewDefinition(folder, 2))
+            {
+                Form.Column(main, 0, 10, "1", "1", "9", "1");
+                Form.Column(main, 1, 27, "", "9999/12/26", "9999/12/31", "1");
+                Data(main).Rows[1]["単位"] = "3";
+                Form.Get<TextBox>(main, "txtOutFolderPath").Text = folder;
+                Form.Get<TextBox>(main, "txtOutFile").Text = "end";
+                Form.Call(main, "btnExecute_Click", main, EventArgs.Empty);
+                List<string> shown = Shown();
+                Assert.Equal(2, shown.Count);
+                Assert.StartsWith("出力処理でエラーが発生しました。", shown[1]);
+                Assert.False(Form.Get<Fwait>(main, "fWait").Visible);
+            }
+            string[] written = File.ReadAllLines(Path.Combine(folder, "end.txt"), Encoding.GetEncoding(932));
+            Assert.Equal(new[] { "\"Column1\",\"Column2\"", "\"5\",\"9999/12/30\"" }, new[] { written[0], written[written.Length - 1] });
         }
 
         [Fact]
