@@ -878,12 +878,12 @@ namespace PlaData
                 }
                 long lineCount = 0;
                 // The default mode has no computed count, so the 1,000,000 limit applies only to
-                // the computed modes. Text that does not parse as a number throws and ends up in
-                // the general error message.
+                // the computed modes, to the count that is shown, as one_csvOut writes it. Text
+                // that does not parse as a number throws and ends up in the general error message.
                 if ((optDefault.Checked == false))
                 {
                     //件数計算
-                    lineCount = long.Parse(txtLineCount.Text.Replace(",", ""));
+                    lineCount = txtLineCount.Visible ? long.Parse(txtLineCount.Text.Replace(",", "")) : (long)numUpDownLineCnt.Value;
                     if ((lineCount > 1000000))
                     {
                         MessageBox.Show("1,000,000件を超える出力は出来ません。", "出力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
