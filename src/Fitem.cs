@@ -1293,6 +1293,8 @@ namespace PlaData
                     }
 
                     frmPat.ShowDialog();
+                    // The result stays in DialogResult and Collection; the window is released here.
+                    frmPat.Dispose();
 
                     if (frmPat.DialogResult == DialogResult.OK)
                     {
@@ -1359,6 +1361,8 @@ namespace PlaData
                     }
 
                     frmPat.ShowDialog();
+                    // The result stays in DialogResult and Collection; the window is released here.
+                    frmPat.Dispose();
 
                     if (frmPat.DialogResult == DialogResult.OK)
                     {

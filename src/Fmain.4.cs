@@ -691,6 +691,7 @@ namespace PlaData
                     tBtnHelp.Checked = frmHaniItem.HelpVisible;
                     S_setHelpDisplay();
                 }
+                frmHaniItem.Dispose();
             }
             catch (Exception ex)
             {

@@ -890,6 +890,7 @@ namespace PlaData
                         S_setHelpDisplay();
                         C_setGridDisplayVisible();                                  // データ定義の列を表示／非表示
                     }
+                    frm.Dispose();
                 }
             }
             catch (Exception ex)
@@ -931,6 +932,8 @@ namespace PlaData
                     }
 
                     frm.ShowDialog();
+                    // The result stays in DialogResult and Collection; the window is released here.
+                    frm.Dispose();
 
                     if (frm.DialogResult == DialogResult.OK)
                     {
