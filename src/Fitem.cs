@@ -656,11 +656,13 @@ namespace PlaData
             {
                 // Type-specific help is shown only when this condition holds. Otherwise the
                 // generic start/end prompt below is used.
-                if (row < grd.RowCount - 1 && row < dtData.Rows.Count && dtData.Rows[row][COL_DATA_TYPE].ToString() != "")
+                // Grid row i shows data row ColNo[i], and every row is a real one, as rows can't
+                // be added here.
+                if (row < ColNo.Count && dtData.Rows[ColNo[row]][COL_DATA_TYPE].ToString() != "")
                 {
                     // getKataValue reduces the stored type code to one of the KATA_* groups that
                     // the switch tests.
-                    int kataValue = plaCom.getKataValue(dtData.Rows[row][COL_DATA_TYPE].ToString());
+                    int kataValue = plaCom.getKataValue(dtData.Rows[ColNo[row]][COL_DATA_TYPE].ToString());
 
                     switch (kataValue)
                     {
@@ -837,6 +839,7 @@ namespace PlaData
                 if (plaCom.defineCheckItem(grdTableLayout, dtData, ColNo,OutDef, OutDefSet, OutSetP, OutPattern,RetuChk, MaxChk, ref realErrorMessage))
                 {      // エラー無し
                     btnErrorCk.Visible = false;
+                    lblMessage.Visible = false;
                 }
                 else
                 {
@@ -893,7 +896,6 @@ namespace PlaData
                     if (plaCom.defineCheckItem(grdTableLayout, dtData, ColNo, OutDef, OutDefSet, OutSetP, OutPattern, RetuChk, MaxChk, ref realErrorMessage))
                     {      // エラー無し
                         btnErrorCk.Visible = false;
-                        // Unlike the other success paths, this one also hides the message label.
                         lblMessage.Visible = false;
                     }
                     else
@@ -1307,6 +1309,7 @@ namespace PlaData
                         if (plaCom.defineCheckItem(grdTableLayout, dtData, ColNo, OutDef, OutDefSet, OutSetP, OutPattern, RetuChk, MaxChk, ref realErrorMessage))
                         {      // エラー無し
                             btnErrorCk.Visible = false;
+                            lblMessage.Visible = false;
                         }
                         else
                         {
@@ -1373,6 +1376,7 @@ namespace PlaData
                         if (plaCom.defineCheckItem(grdTableLayout, dtData, ColNo, OutDef, OutDefSet, OutSetP, OutPattern, RetuChk, MaxChk, ref realErrorMessage))
                         {      // エラー無し
                             btnErrorCk.Visible = false;
+                            lblMessage.Visible = false;
                         }
                         else
                         {
