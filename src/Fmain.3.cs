@@ -13,7 +13,7 @@ namespace PlaData {
 
         string[] keyHeadStr = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J",
                                              "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T",
-                                             "Y", "V", "W", "X", "Y", "Z" };
+                                             "U", "V", "W", "X", "Y", "Z" };
         string[] keyHeadNum = new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" };
         DateTime NowDate = DateTime.Now;
         int PREV_MAX_COUNT = 100;

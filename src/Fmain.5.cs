@@ -384,7 +384,7 @@ namespace PlaData
 
             // Starts above any expected row index so the first selected row always replaces it.
             // The loop then keeps the smallest selected index.
-            int lngSel = 999;
+            int lngSel = int.MaxValue;
 
             try
             {
