@@ -1146,21 +1146,21 @@ namespace PlaData
 			string vStart;
 			string vEnd;
 
-			setTextPattern(rowCount, start, out vw1, out vStart, "", ref realErrorMessage);
-			setTextPattern(rowCount, end, out vw1, out vEnd, "", ref realErrorMessage);
-
-			// A value with no digits can't be ordered, so it is not checked.
-			if (vStart == "" || vEnd == "")
-			{
-				return true;
-			}
-
 			// Text values step by whole numbers. A decimal step such as "1.5", which checkZougen
 			// accepted, is a step error.
 			int zouGen;
 			if (int.TryParse(dtData.Rows[rowCount][COL_DATA_STEP].ToString(), out zouGen) == false)
 			{
 				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
+				return true;
+			}
+
+			setTextPattern(rowCount, start, out vw1, out vStart, "", ref realErrorMessage);
+			setTextPattern(rowCount, end, out vw1, out vEnd, "", ref realErrorMessage);
+
+			// A value with no digits can't be ordered, so it is not checked.
+			if (vStart == "" || vEnd == "")
+			{
 				return true;
 			}
 

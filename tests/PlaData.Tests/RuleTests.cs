@@ -56,7 +56,7 @@ namespace PlaData.Tests
             Assert.Empty(Errors(0, "5", "AB001", "AB009"));
             // Text values step by whole numbers; a bad step is listed, and the check goes on.
             Assert.Equal(new[] { "増減値が不正です。数字を入力して下さい。" }, Errors(0, "3", "001", "005", "x"));
-            Assert.Equal(new[] { "増減値が不正です。数字を入力して下さい。" }, Errors(0, "3", "001", "005", "1.5"));
+            Assert.Equal(new[] { "増減値が不正です。数字を入力して下さい。" }, Errors(0, "3", "ABC", "ABC", "1.5"));
             Assert.Empty(Dialogs.Shown);
         }
 
