@@ -976,8 +976,9 @@ namespace PlaData
 				displayErrorMessage(rowCount, message, dtData, ERR_HANI, ref realErrorMessage);
 			}
 
-			// 増減値チェック
-			if (checkZougen(rowCount, dtData) == false)
+			// 増減値チェック（テキストは整数で増減する。"1.5" は checkZougen を通るが不正）
+			int iStep;
+			if (checkZougen(rowCount, dtData) == false || int.TryParse(dtData.Rows[rowCount][COL_DATA_STEP].ToString(), out iStep) == false)
 			{
 				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
 				return true;
@@ -1074,8 +1075,9 @@ namespace PlaData
 				return true;
 			}
 
-			// 増減値数値チェック
-			if (checkZougen(rowCount, dtData) == false)
+			// 増減値数値チェック（日付は整数で増減する。"1.5" は checkZougen を通るが不正）
+			int iStep;
+			if (checkZougen(rowCount, dtData) == false || int.TryParse(dtData.Rows[rowCount][COL_DATA_STEP].ToString(), out iStep) == false)
 			{
 				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
 				return true;
@@ -1146,15 +1148,6 @@ namespace PlaData
 			string vStart;
 			string vEnd;
 
-			// Text values step by whole numbers. A decimal step such as "1.5", which checkZougen
-			// accepted, is a step error.
-			int zouGen;
-			if (int.TryParse(dtData.Rows[rowCount][COL_DATA_STEP].ToString(), out zouGen) == false)
-			{
-				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
-				return true;
-			}
-
 			setTextPattern(rowCount, start, out vw1, out vStart, "", ref realErrorMessage);
 			setTextPattern(rowCount, end, out vw1, out vEnd, "", ref realErrorMessage);
 
@@ -1163,6 +1156,9 @@ namespace PlaData
 			{
 				return true;
 			}
+
+			// checkHaniText has already refused a step that is not a whole number, such as "1.5".
+			int zouGen = int.Parse(dtData.Rows[rowCount][COL_DATA_STEP].ToString());
 
 			double dStart = double.Parse(vStart);
 			double dEnd = double.Parse(vEnd);
@@ -1217,13 +1213,7 @@ namespace PlaData
 		// 開始値・終了値　大小関係チェック(日付型)
 		private static bool checkDateSmallLarge(int rowCount, string start, string end, DataTable dtData, ref List<errMsg> realErrorMessage)
 		{
-			// Dates step by whole units. A decimal step, which checkZougen accepted, is a step error.
-			int zouGen;
-			if (int.TryParse(dtData.Rows[rowCount][COL_DATA_STEP].ToString(), out zouGen) == false)
-			{
-				displayErrorMessage(rowCount, ERROR_ZOUGEN_BAD, dtData, plaCom.ERR_HANI, ref realErrorMessage);
-				return true;
-			}
+			int zouGen = int.Parse(dtData.Rows[rowCount][COL_DATA_STEP].ToString());
 			DateTime dStart = new DateTime();
 			DateTime.TryParse(start, out dStart);
 			DateTime dEnd = new DateTime();
